@@ -1,0 +1,56 @@
+namespace Alef_Protocol
+{
+    public class Decryption
+    {
+        private static int _Code;
+        private static char _Key;
+        private static int Code
+        {
+            get
+            {
+                return _Code;
+            }
+            set
+            {
+                _Code = value;
+            }
+        }
+        private static char Key
+        {
+            get
+            {
+                return _Key;
+            }
+            set
+            {
+                _Key = value;
+            }
+        }
+        public static string DecryptionPin(string Ciphertext, string INKey)
+        {
+            try
+            {
+                Variable.DecyptionVariable.DecryptedPassword = "";
+                Variable.DecyptionVariable.ArrayCodeStaticChar = new int[Ciphertext.Length];
+                Library.OutputStaticKey = new int[INKey.Length];
+
+                Variable.DecyptionVariable._PINCode = Ciphertext;
+                Functions.DecryptionFunction function = new Functions.DecryptionFunction();
+                Functions.KeyChar(INKey);
+                function.ArrayToCharConvertor(Ciphertext, INKey);
+                if (Variable.DecyptionVariable.DecryptedPassword.Length != Ciphertext.Length - 7)
+                {
+                    Variable.DecyptionVariable.DecryptedPassword = "Invalid Your Ciphertext or Key";
+                }
+            }
+            catch
+            {
+                Variable.DecyptionVariable.DecryptedPassword = "Invalid Your Ciphertext or Key";
+            }
+            return Variable.DecyptionVariable.DecryptedPassword;
+        }
+        ~Decryption()
+        {
+        }
+    }
+}

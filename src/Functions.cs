@@ -1,0 +1,198 @@
+using System;
+
+namespace Alef_Protocol
+{
+    class Functions
+    {
+        public static void StaticCodeCompiler(char Chars)
+        {
+
+            for (int i = 0; i < Library.StaticChar.GetLength(0); i++)
+            {
+
+                if (Chars.ToString() == Library.StaticChar[i, 0])
+                {
+                    Library.OutputStaticCode = Library.StaticChar[i, 1].ToString();
+                }
+            }
+
+        }
+        public static void KeyChar(string Key)
+        {
+
+            for (int i = 0; i < Key.Length; i++)
+            {
+
+                for (int j = 0; j < Library.StaticChar.GetLength(0); j++)
+                {
+                    for (int k = 0; k < Library.StaticChar.GetLength(1); k++)
+                    {
+                        if (Key[i].ToString() == Library.StaticChar[j, 0])
+                        {
+
+
+                            Library.OutputStaticKey[i] = Convert.ToInt32(Library.StaticChar[j, 1]);
+                            break;
+                        }
+
+                    }
+                }
+            }
+        }
+        ~Functions()
+        {
+        }
+        public class PublicFunction
+        {
+            public static void CharToCodeConvertor()
+            {
+                for (int i = 0; i < Variable.EncryptionVariable._Password.Length; i++)
+                {
+                    Variable.EncryptionVariable._char = Variable.EncryptionVariable._Password[i];
+                    Functions.StaticCodeCompiler(Convert.ToChar(Variable.EncryptionVariable._char));
+                    Variable.EncryptionVariable.ArrayCodes[i] = Convert.ToInt32(Library.OutputStaticCode);
+                    Library.OutputStaticCode = "";
+                }
+            }
+        }
+        public class EncryptionFunctions
+        {
+            public static void AddPertChar(string PINCode)
+            {
+                int a = 0;
+
+                for (int i = 0; i < Library.StaticUtf8.GetLength(0); i++)
+                {
+                    if (PINCode[0].ToString() == Library.StaticUtf8[i, 1])
+                    {
+                        string y = Library.StaticUtf8[i, 0];
+                        a = Convert.ToInt32(y);
+                        break;
+                    }
+                }
+                int b = a - 5;
+                int c = a / 10;
+                int d = (a / 10) - 1;
+                int e = a + 5;
+                Variable.EncryptionVariable.EncryptedPassword = "";
+                Variable.EncryptionVariable.EncryptedPassword = System.Convert.ToChar(c).ToString() + System.Convert.ToChar(d).ToString();
+                if (b > 1232 && b <= 2050)
+                {
+                    for (int i = 0; i < Library.StaticUtf8.GetLength(0); i++)
+                    {
+                        if (b.ToString() == Library.StaticUtf8[i, 0])
+                        {
+                            Variable.EncryptionVariable.EncryptedPassword += Library.StaticUtf8[i, 1];
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    Variable.EncryptionVariable.EncryptedPassword += "N";
+                }
+                if (e > 1233 && e <= 2050)
+                {
+                    for (int i = 0; i < Library.StaticUtf8.GetLength(0); i++)
+                    {
+                        if (e.ToString() == Library.StaticUtf8[i, 0])
+                        {
+                            Variable.EncryptionVariable.EncryptedPassword += Library.StaticUtf8[i, 1];
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    Variable.EncryptionVariable.EncryptedPassword += "N";
+                }
+                string S1 = "0.2";
+                string S2 = "0.6";
+                Random Rand = new Random();
+
+                if (Convert.ToInt16(Rand.Next(0, 2)) == 0) PINCode += S1;
+                else PINCode += S2;
+
+                Variable.EncryptionVariable.EncryptedPassword += PINCode;
+            }
+            public string PassBack = "";
+            public void _2Encryption(int PassCode, int IndexChar, char ASCCIKey)
+            {
+                int Codse = (PassCode + Convert.ToInt32(ASCCIKey));
+
+                _3Enccryption(Codse);
+                Variable.EncryptionVariable.EncryptedPassword += PassBack;
+            }
+            protected void _3Enccryption(int Chars)
+            {
+
+                for (int i = 0; i < Library.StaticUtf8.GetLength(0); i++)
+                {
+
+                    if (Chars.ToString() == Library.StaticUtf8[i, 0])
+                    {
+                        PassBack = Library.StaticUtf8[i, 1].ToString();
+                    }
+                }
+            }
+        }
+        public class DecryptionFunction
+        {
+            protected void PINCodeToNumber(string Chars, string Key)
+            {
+                int iCounter = 0;
+
+                for (int i = 4; i < Variable.DecyptionVariable._PINCode.Length; i++)
+                {
+                    for (int j = 0; j < Library.StaticUtf8.GetLength(0); j++)
+                    {
+                        if (Chars[i].ToString() == Library.StaticUtf8[j, 1])
+                        {
+
+                            int NumberArray = Convert.ToInt32(Library.StaticUtf8[j, 0]);
+
+                            Decryption1_2LevelEncrypt(NumberArray, Key[iCounter], iCounter);
+                            Variable.DecyptionVariable.ArrayCodeStaticChar[i] = _Temp;
+
+                            iCounter++;
+                            if (iCounter == Key.Length) iCounter = 0;
+
+                            break;
+                        }
+                    }
+                    if (i == Variable.DecyptionVariable._PINCode.Length - 3) break;
+
+                }
+            }
+            protected static int _Temp = 0;
+            protected void Decryption1_2LevelEncrypt(int NumberArray, char Key, int index)
+            {
+                _Temp = 0;
+                int Keynumber = 0;
+
+                Keynumber = Convert.ToInt32(Key);
+
+                _Temp = NumberArray - Keynumber;
+                _Temp = _Temp / 2;                            
+                _Temp -= Library.OutputStaticKey[index];
+            }
+            public void ArrayToCharConvertor(string Code, string Key)
+            {
+                PINCodeToNumber(Code, Key);
+
+                for (int i = 4; i < Variable.DecyptionVariable._PINCode.Length; i++)
+                {
+                    for (int j = 0; j < Library.StaticChar.GetLength(0); j++)
+                    {
+                        if (Variable.DecyptionVariable.ArrayCodeStaticChar[i].ToString() == Library.StaticChar[j, 1])
+                        {
+                            Variable.DecyptionVariable.DecryptedPassword += Library.StaticChar[j, 0];
+                            break;
+                        }
+                    }
+                    if (i == Variable.DecyptionVariable._PINCode.Length - 3) break;
+                }
+            }
+        }
+    }
+}
