@@ -125,6 +125,7 @@ namespace Alef_Protocol
             }
             protected void _3Enccryption(int Chars)
             {
+                PassBack = "";
 
                 for (int i = 0; i < Library.StaticUtf8.GetLength(0); i++)
                 {
@@ -134,6 +135,7 @@ namespace Alef_Protocol
                         PassBack = Library.StaticUtf8[i, 1].ToString();
                     }
                 }
+                if (PassBack == "") throw new FormatException();
             }
         }
         public class DecryptionFunction

@@ -31,6 +31,7 @@ namespace Alef_Protocol
         public void EncryptionPin_RejectsCharacterOutsideTableAndEmptyInput()
         {
             Assert.Equal(EncryptionError, Encryption.EncryptionPin("a\tb", "Secret"));
+            Assert.Equal(EncryptionError, Encryption.EncryptionPin("abcd", "Caf\u00E9"));
             Assert.Equal(EncryptionError, Encryption.EncryptionPin("", "Secret"));
             Assert.Equal(EncryptionError, Encryption.EncryptionPin("Hello", ""));
         }
