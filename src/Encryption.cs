@@ -36,7 +36,7 @@ namespace Alef_Protocol
                 Library.OutputStaticKey = new int[INKey.Length];
 
                 int iCounter = 0;
-                int Ptt = 0;
+                int PassCode = 0;
                 Functions.EncryptionFunctions function = new Functions.EncryptionFunctions();
                 Variable.EncryptionVariable._Password = Password;
                 Functions.KeyChar(INKey.ToString());
@@ -46,15 +46,15 @@ namespace Alef_Protocol
 
                 for (int i = 0; i < Password.Length; i++)
                 {
-                    Ptt = 0;
-                    Ptt = ((Variable.EncryptionVariable.ArrayCodes[i]) + Library.OutputStaticKey[iCounter]) * 2;
-                    Pass = Ptt;
+                    PassCode = 0;
+                    PassCode = ((Variable.EncryptionVariable.ArrayCodes[i]) + Library.OutputStaticKey[iCounter]) * 2;
+                    Pass = PassCode;
                     Key = INKey[iCounter];
-                    function._2Encryption(Ptt, iCounter, Key);
+                    function.EncryptChar(PassCode, iCounter, Key);
                     iCounter++;
                     if (iCounter == INKey.Length) iCounter = 0;
                 }
-                Functions.EncryptionFunctions.AddPertChar(Variable.EncryptionVariable.EncryptedPassword);
+                Functions.EncryptionFunctions.AddHeadAndTail(Variable.EncryptionVariable.EncryptedPassword);
             }
             catch
             {

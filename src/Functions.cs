@@ -57,7 +57,7 @@ namespace Alef_Protocol
         }
         public class EncryptionFunctions
         {
-            public static void AddPertChar(string PINCode)
+            public static void AddHeadAndTail(string PINCode)
             {
                 int a = 0;
 
@@ -116,21 +116,21 @@ namespace Alef_Protocol
                 Variable.EncryptionVariable.EncryptedPassword += PINCode;
             }
             public string PassBack = "";
-            public void _2Encryption(int PassCode, int IndexChar, char ASCCIKey)
+            public void EncryptChar(int PassCode, int IndexChar, char AsciiKey)
             {
-                int Codse = (PassCode + Convert.ToInt32(ASCCIKey));
+                int Code = (PassCode + Convert.ToInt32(AsciiKey));
 
-                _3Enccryption(Codse);
+                FindSymbol(Code);
                 Variable.EncryptionVariable.EncryptedPassword += PassBack;
             }
-            protected void _3Enccryption(int Chars)
+            protected void FindSymbol(int Code)
             {
                 PassBack = "";
 
                 for (int i = 0; i < Library.StaticUtf8.GetLength(0); i++)
                 {
 
-                    if (Chars.ToString() == Library.StaticUtf8[i, 0])
+                    if (Code.ToString() == Library.StaticUtf8[i, 0])
                     {
                         PassBack = Library.StaticUtf8[i, 1].ToString();
                     }
@@ -151,10 +151,10 @@ namespace Alef_Protocol
                         if (Chars[i].ToString() == Library.StaticUtf8[j, 1])
                         {
 
-                            int NumberArray = Convert.ToInt32(Library.StaticUtf8[j, 0]);
+                            int SymbolNumber = Convert.ToInt32(Library.StaticUtf8[j, 0]);
 
-                            Decryption1_2LevelEncrypt(NumberArray, Key[iCounter], iCounter);
-                            Variable.DecyptionVariable.ArrayCodeStaticChar[i] = _Temp;
+                            DecryptCode(SymbolNumber, Key[iCounter], iCounter);
+                            Variable.DecyptionVariable.ArrayCodeStaticChar[i] = _CharCode;
 
                             iCounter++;
                             if (iCounter == Key.Length) iCounter = 0;
@@ -166,17 +166,17 @@ namespace Alef_Protocol
 
                 }
             }
-            protected static int _Temp = 0;
-            protected void Decryption1_2LevelEncrypt(int NumberArray, char Key, int index)
+            protected static int _CharCode = 0;
+            protected void DecryptCode(int SymbolNumber, char Key, int index)
             {
-                _Temp = 0;
+                _CharCode = 0;
                 int Keynumber = 0;
 
                 Keynumber = Convert.ToInt32(Key);
 
-                _Temp = NumberArray - Keynumber;
-                _Temp = _Temp / 2;                            
-                _Temp -= Library.OutputStaticKey[index];
+                _CharCode = SymbolNumber - Keynumber;
+                _CharCode = _CharCode / 2;                            
+                _CharCode -= Library.OutputStaticKey[index];
             }
             public void ArrayToCharConvertor(string Code, string Key)
             {
