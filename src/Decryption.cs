@@ -30,24 +30,24 @@ namespace Alef_Protocol
         {
             try
             {
-                Variable.DecyptionVariable.DecryptedPassword = "";
-                Variable.DecyptionVariable.ArrayCodeStaticChar = new int[Ciphertext.Length];
+                Variable.DecryptionVariable.DecryptedPassword = "";
+                Variable.DecryptionVariable.ArrayCodeStaticChar = new int[Ciphertext.Length];
                 Library.OutputStaticKey = new int[INKey.Length];
 
-                Variable.DecyptionVariable._PINCode = Ciphertext;
+                Variable.DecryptionVariable._PINCode = Ciphertext;
                 Functions.DecryptionFunction function = new Functions.DecryptionFunction();
                 Functions.KeyChar(INKey);
                 function.ArrayToCharConvertor(Ciphertext, INKey);
-                if (Variable.DecyptionVariable.DecryptedPassword.Length != Ciphertext.Length - 7)
+                if (Variable.DecryptionVariable.DecryptedPassword.Length != Ciphertext.Length - 7)
                 {
-                    Variable.DecyptionVariable.DecryptedPassword = "Invalid Your Ciphertext or Key";
+                    Variable.DecryptionVariable.DecryptedPassword = "Invalid Your Ciphertext or Key";
                 }
             }
             catch
             {
-                Variable.DecyptionVariable.DecryptedPassword = "Invalid Your Ciphertext or Key";
+                Variable.DecryptionVariable.DecryptedPassword = "Invalid Your Ciphertext or Key";
             }
-            return Variable.DecyptionVariable.DecryptedPassword;
+            return Variable.DecryptionVariable.DecryptedPassword;
         }
         ~Decryption()
         {

@@ -144,7 +144,7 @@ namespace Alef_Protocol
             {
                 int iCounter = 0;
 
-                for (int i = 4; i < Variable.DecyptionVariable._PINCode.Length; i++)
+                for (int i = 4; i < Variable.DecryptionVariable._PINCode.Length; i++)
                 {
                     for (int j = 0; j < Library.StaticUtf8.GetLength(0); j++)
                     {
@@ -154,7 +154,7 @@ namespace Alef_Protocol
                             int SymbolNumber = Convert.ToInt32(Library.StaticUtf8[j, 0]);
 
                             DecryptCode(SymbolNumber, Key[iCounter], iCounter);
-                            Variable.DecyptionVariable.ArrayCodeStaticChar[i] = _CharCode;
+                            Variable.DecryptionVariable.ArrayCodeStaticChar[i] = _CharCode;
 
                             iCounter++;
                             if (iCounter == Key.Length) iCounter = 0;
@@ -162,7 +162,7 @@ namespace Alef_Protocol
                             break;
                         }
                     }
-                    if (i == Variable.DecyptionVariable._PINCode.Length - 3) break;
+                    if (i == Variable.DecryptionVariable._PINCode.Length - 3) break;
 
                 }
             }
@@ -182,17 +182,17 @@ namespace Alef_Protocol
             {
                 PINCodeToNumber(Code, Key);
 
-                for (int i = 4; i < Variable.DecyptionVariable._PINCode.Length; i++)
+                for (int i = 4; i < Variable.DecryptionVariable._PINCode.Length; i++)
                 {
                     for (int j = 0; j < Library.StaticChar.GetLength(0); j++)
                     {
-                        if (Variable.DecyptionVariable.ArrayCodeStaticChar[i].ToString() == Library.StaticChar[j, 1])
+                        if (Variable.DecryptionVariable.ArrayCodeStaticChar[i].ToString() == Library.StaticChar[j, 1])
                         {
-                            Variable.DecyptionVariable.DecryptedPassword += Library.StaticChar[j, 0];
+                            Variable.DecryptionVariable.DecryptedPassword += Library.StaticChar[j, 0];
                             break;
                         }
                     }
-                    if (i == Variable.DecyptionVariable._PINCode.Length - 3) break;
+                    if (i == Variable.DecryptionVariable._PINCode.Length - 3) break;
                 }
             }
         }

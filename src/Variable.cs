@@ -20,7 +20,7 @@ namespace Alef_Protocol
                 set => _EncryptedPassword = value;
             }
         }
-        public class DecyptionVariable
+        public class DecryptionVariable
         {
             public static string _PINCode = "";
             public static int[] ArrayCodeStaticChar;
