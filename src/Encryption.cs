@@ -39,15 +39,14 @@ namespace Alef_Protocol
                 int PassCode = 0;
                 Functions.EncryptionFunctions function = new Functions.EncryptionFunctions();
                 Variable.EncryptionVariable._Password = Password;
-                Functions.KeyChar(INKey.ToString());
+                Functions.KeyChar(INKey);
                 Functions.PublicFunction.CharToCodeConvertor();
 
 
 
                 for (int i = 0; i < Password.Length; i++)
                 {
-                    PassCode = 0;
-                    PassCode = ((Variable.EncryptionVariable.ArrayCodes[i]) + Library.OutputStaticKey[iCounter]) * 2;
+                    PassCode = (Variable.EncryptionVariable.ArrayCodes[i] + Library.OutputStaticKey[iCounter]) * 2;
                     Pass = PassCode;
                     Key = INKey[iCounter];
                     function.EncryptChar(PassCode, iCounter, Key);

@@ -49,7 +49,7 @@ namespace Alef_Protocol
                 for (int i = 0; i < Variable.EncryptionVariable._Password.Length; i++)
                 {
                     Variable.EncryptionVariable._char = Variable.EncryptionVariable._Password[i];
-                    Functions.StaticCodeCompiler(Convert.ToChar(Variable.EncryptionVariable._char));
+                    Functions.StaticCodeCompiler(Variable.EncryptionVariable._char);
                     Variable.EncryptionVariable.ArrayCodes[i] = Convert.ToInt32(Library.OutputStaticCode);
                     Library.OutputStaticCode = "";
                 }
@@ -65,8 +65,7 @@ namespace Alef_Protocol
                 {
                     if (PINCode[0].ToString() == Library.StaticUtf8[i, 1])
                     {
-                        string y = Library.StaticUtf8[i, 0];
-                        a = Convert.ToInt32(y);
+                        a = Convert.ToInt32(Library.StaticUtf8[i, 0]);
                         break;
                     }
                 }
@@ -74,8 +73,7 @@ namespace Alef_Protocol
                 int c = a / 10;
                 int d = (a / 10) - 1;
                 int e = a + 5;
-                Variable.EncryptionVariable.EncryptedPassword = "";
-                Variable.EncryptionVariable.EncryptedPassword = System.Convert.ToChar(c).ToString() + System.Convert.ToChar(d).ToString();
+                Variable.EncryptionVariable.EncryptedPassword = Convert.ToChar(c).ToString() + Convert.ToChar(d).ToString();
                 if (b > 1232 && b <= 2050)
                 {
                     for (int i = 0; i < Library.StaticUtf8.GetLength(0); i++)
@@ -106,19 +104,17 @@ namespace Alef_Protocol
                 {
                     Variable.EncryptionVariable.EncryptedPassword += "N";
                 }
-                string S1 = "0.2";
-                string S2 = "0.6";
                 Random Rand = new Random();
 
-                if (Convert.ToInt16(Rand.Next(0, 2)) == 0) PINCode += S1;
-                else PINCode += S2;
+                if (Rand.Next(0, 2) == 0) PINCode += "0.2";
+                else PINCode += "0.6";
 
                 Variable.EncryptionVariable.EncryptedPassword += PINCode;
             }
             public string PassBack = "";
             public void EncryptChar(int PassCode, int IndexChar, char AsciiKey)
             {
-                int Code = (PassCode + Convert.ToInt32(AsciiKey));
+                int Code = PassCode + Convert.ToInt32(AsciiKey);
 
                 FindSymbol(Code);
                 Variable.EncryptionVariable.EncryptedPassword += PassBack;
@@ -132,7 +128,7 @@ namespace Alef_Protocol
 
                     if (Code.ToString() == Library.StaticUtf8[i, 0])
                     {
-                        PassBack = Library.StaticUtf8[i, 1].ToString();
+                        PassBack = Library.StaticUtf8[i, 1];
                     }
                 }
                 if (PassBack == "") throw new FormatException();
@@ -169,10 +165,7 @@ namespace Alef_Protocol
             protected static int _CharCode = 0;
             protected void DecryptCode(int SymbolNumber, char Key, int index)
             {
-                _CharCode = 0;
-                int Keynumber = 0;
-
-                Keynumber = Convert.ToInt32(Key);
+                int Keynumber = Convert.ToInt32(Key);
 
                 _CharCode = SymbolNumber - Keynumber;
                 _CharCode = _CharCode / 2;                            
